@@ -30,20 +30,28 @@ namespace GoogleMobileAds.Api
         public string Message { get; set; }
     }
 
-    public class InterstitialAd
+    /// <summary>What a banner and an interstitial share: the unit id, the events and loading.</summary>
+    public abstract class AdBase
     {
         protected readonly string unitId;
-        bool loaded;
+        protected bool loaded;
         public event EventHandler<EventArgs> OnAdLoaded, OnAdOpening, OnAdClosed, OnAdLeavingApplication;
         public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
 
-        public InterstitialAd(string adUnitId) { unitId = adUnitId; }
+        protected AdBase(string adUnitId) { unitId = adUnitId; }
 
-        public void LoadAd(AdRequest request)
+        public virtual void LoadAd(AdRequest request)
         {
             loaded = true;
             OnAdLoaded?.Invoke(this, EventArgs.Empty);
         }
+
+        protected void Opening() => OnAdOpening?.Invoke(this, EventArgs.Empty);
+    }
+
+    public class InterstitialAd : AdBase
+    {
+        public InterstitialAd(string adUnitId) : base(adUnitId) { }
 
         public bool IsLoaded() => loaded;
 
@@ -52,17 +60,17 @@ namespace GoogleMobileAds.Api
             if (!loaded) return;
             loaded = false;
             Engine.Log("ad: interstitial " + unitId + " shown");
-            OnAdOpening?.Invoke(this, EventArgs.Empty);
+            Opening();
         }
     }
 
-    public class BannerView : InterstitialAd
+    public class BannerView : AdBase
     {
         readonly AdPosition position;
 
         public BannerView(string adUnitId, AdSize size, AdPosition position) : base(adUnitId) { this.position = position; }
 
-        public new void LoadAd(AdRequest request)
+        public override void LoadAd(AdRequest request)
         {
             base.LoadAd(request);
             Engine.Log("ad: banner " + unitId + " shown at " + position);
