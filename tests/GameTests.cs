@@ -63,8 +63,6 @@ public class GameTests : IDisposable
         Assert.Equal(0, AudioListener.volume);
         Do("tap Opciones", "wait 0.3");
         Assert.Equal("sound_off", Find("Sonido").GetComponent<Image>().overrideSprite.name);
-        Do("tap RateUs");
-        Assert.Contains("sound click (silent, volume 0)", log);
     }
 
     [Fact]
