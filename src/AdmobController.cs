@@ -21,6 +21,7 @@ public class AdmobController : MonoBehaviour {
         // Only the Android app id and unit ids are passed on every platform; the iOS fields are
         // never read here.
         MobileAds.Initialize(APPID_ANDROID);
+        if (interstitial != null) interstitial.Destroy();
         // Loading starts at startup so the first cargarInter call can find an ad ready.
         RequestInterstitial();
     }
@@ -86,7 +87,7 @@ public class AdmobController : MonoBehaviour {
 
     public static void HandleOnAdOpened(object sender, EventArgs args) { print("aaa Inter:HandleAdOpened event received"); }
 
-    public static void HandleOnAdClosed(object sender, EventArgs args) { print("aaa Inter:HandleAdClosed event received"); }
+    public static void HandleOnAdClosed(object sender, EventArgs args) { print("aaa Inter:HandleAdClosed event received"); ((InterstitialAd)sender).Destroy(); }
 
     public static void HandleOnAdLeavingApplication(object sender, EventArgs args) { print("aaa Inter:HandleAdLeavingApplication event received"); }
 	

@@ -12,12 +12,16 @@ public class GUITest : MonoBehaviour
     private float xizquierda = 50.0f;
     private float xderecha = 400.0f;
     /// <summary>
-    /// Evaluated once when the component is created, so later screen size changes do not move the
-    /// buttons.
+    /// Set once in Awake, so later screen size changes do not move the buttons.
     /// </summary>
-    private float ybotones = Screen.height - 300;
+    private float ybotones;
     public Texture botonIzq;
     public Texture botonDer;
+
+    void Awake()
+    {
+        ybotones = Screen.height - 300;
+    }
 
     void OnGUI()
     {

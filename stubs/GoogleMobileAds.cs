@@ -1,5 +1,6 @@
 // Stand-in for Google's mobile-ads plug-in (GoogleMobileAds.Api), not its code: no ad service is
-// reached; a requested ad loads at once, and showing or removing one prints a line.
+// reached; a requested ad loads at once, a shown interstitial closes at once, and showing or
+// removing one prints a line.
 using System;
 using UnityEngine;
 
@@ -46,7 +47,11 @@ namespace GoogleMobileAds.Api
             OnAdLoaded?.Invoke(this, EventArgs.Empty);
         }
 
-        protected void Opening() => OnAdOpening?.Invoke(this, EventArgs.Empty);
+        protected void OpenAndClose()
+        {
+            OnAdOpening?.Invoke(this, EventArgs.Empty);
+            OnAdClosed?.Invoke(this, EventArgs.Empty);
+        }
     }
 
     public class InterstitialAd : AdBase
@@ -60,8 +65,10 @@ namespace GoogleMobileAds.Api
             if (!loaded) return;
             loaded = false;
             Engine.Log("ad: interstitial " + unitId + " shown");
-            Opening();
+            OpenAndClose();
         }
+
+        public void Destroy() => Engine.Log("ad: interstitial " + unitId + " removed");
     }
 
     public class BannerView : AdBase

@@ -118,7 +118,8 @@ namespace UnityEngine
 
         public T AddComponent<T>() where T : Component, new()
         {
-            var c = new T { gameObject = this };
+            var c = Engine.Construct(() => new T());
+            c.gameObject = this;
             components.Add(c);
             return c;
         }
@@ -188,7 +189,9 @@ namespace UnityEngine
 
     public static class Screen
     {
-        public static int height => 1920;
+        public static int height => Engine.constructing
+            ? throw new InvalidOperationException("Screen.height may not be read while a component is created; read it in Awake or Start")
+            : 1920;
     }
 
     public static class Time
@@ -261,6 +264,7 @@ namespace UnityEngine
 
         internal static List<GameObject> scene;
         static bool loading;
+        internal static bool constructing;
         static string pending;
         static readonly List<(double due, MonoBehaviour b, string method)> invokes = new List<(double, MonoBehaviour, string)>();
         static readonly List<(double due, Object target)> destroys = new List<(double, Object)>();
@@ -268,6 +272,13 @@ namespace UnityEngine
         static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
 
         public static void Log(string line) => Output(line);
+
+        internal static T Construct<T>(Func<T> make)
+        {
+            constructing = true;
+            try { return make(); }
+            finally { constructing = false; }
+        }
 
         /// <summary>A fresh start: no scene, time running, prefs read from the given file.</summary>
         public static void Start(string prefsFile)
@@ -506,7 +517,7 @@ namespace UnityEngine
             g.transform.euler = source.transform.euler;
             foreach (var c in source.components.Where(c => !(c is Transform)))
             {
-                var copy = (Component)Activator.CreateInstance(c.GetType());
+                var copy = Construct(() => (Component)Activator.CreateInstance(c.GetType()));
                 copy.gameObject = g;
                 g.components.Add(copy);
                 map[c] = copy;

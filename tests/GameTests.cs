@@ -316,10 +316,10 @@ public class GameTests : IDisposable
         last.SetValue(null, 0);
         AdmobController.cargarInter();
         AdmobController.cargarInter();
-        Assert.Single(log, l => l.StartsWith("ad: interstitial"));
+        Assert.Single(log, l => l.StartsWith("ad: interstitial") && l.EndsWith(" shown"));
         Assert.True(AdmobController.interstitial.IsLoaded());
         last.SetValue(null, AdmobController.Time_now() - 61);
         AdmobController.cargarInter();
-        Assert.Equal(2, log.Count(l => l.StartsWith("ad: interstitial")));
+        Assert.Equal(2, log.Count(l => l.StartsWith("ad: interstitial") && l.EndsWith(" shown")));
     }
 }
